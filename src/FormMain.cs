@@ -73,7 +73,7 @@ namespace NumberPeeps
             for (int i = 0; i <= 25; i++)
             {
                 // Sounds 0..25 are loaded, which matches the size of soundPlayerNumber.
-                string path = "sounds\\" + i.ToString() + ".wav";
+                string path = "sounds/" + i.ToString() + ".wav";
                 soundPlayerNumber[i] = new SoundPlayer(path);
             }
 
