@@ -205,8 +205,9 @@ namespace NumberPeeps
                 using (Brush drawBrush2 = new SolidBrush(Color.Gray))
                 using (Font font = new Font(FontFamily.GenericSansSerif, cellSize / 6, FontStyle.Regular))
                 {
-                    // Only the last path segment, the level file name, is shown.
-                    string[] s = filenameList.ElementAt(0).Split('\\');
+                    // Only the last path segment, the level file name, is shown; none once the last
+                    // level is done.
+                    string[] s = (filenameList.FirstOrDefault() ?? "").Split('\\', '/');
                     graphics.DrawString(s[s.Count() - 1], font, drawBrush2, 0, cellSize * (level.NSize - 1) + 0.75f * cellSize);
                 }
             }
