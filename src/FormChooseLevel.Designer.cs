@@ -77,7 +77,7 @@ namespace NumberPeeps
             // 
             this.toolStripTextBoxRename.Name = "toolStripTextBoxRename";
             this.toolStripTextBoxRename.Size = new System.Drawing.Size(100, 23);
-            this.toolStripTextBoxRename.KeyDown += new System.Windows.Forms.KeyEventHandler(this.toolStripTextBoxRename_KeyDown);
+            this.toolStripTextBoxRename.KeyUp += new System.Windows.Forms.KeyEventHandler(this.toolStripTextBoxRename_KeyUp);
             // 
             // toolStripMenuItemDelete
             // 

@@ -280,7 +280,7 @@ namespace NumberPeeps
         }
 
         // Rename file
-        private void toolStripTextBoxRename_KeyDown(object sender, KeyEventArgs e)
+        private void toolStripTextBoxRename_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
