@@ -41,7 +41,7 @@ namespace NumberPeeps.Tests
             string test = new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name;
             watchdog = new System.Threading.Timer(_ =>
             {
-                Console.Error.WriteLine(test + " left a window waiting: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Name)));
+                Console.Error.WriteLine(test + " left a window waiting: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " \"" + f.Text + "\"")));
                 Environment.Exit(1);
             }, null, 60000, -1);
         }

@@ -28,6 +28,7 @@ namespace NumberPeeps.Tests
         [Theory]
         [InlineData("buttonQuest", "quest", null)]
         [InlineData("buttonTestLevel", "test", "levels/level02b.dat")]
+        [InlineData("buttonEditLevels", null, null)]
         [InlineData(null, null, null)]
         public void SetupHandsBackOptionsAndChoice(string button, string playMode, string testFile)
         {
@@ -35,6 +36,7 @@ namespace NumberPeeps.Tests
             using (FormMain main = new FormMain())
             {
                 bool[] shown = null;
+                bool editorShown = false;
                 Game.WhenShown("FormSetup", f =>
                 {
                     CheckBox[] boxes = { Game.Get<CheckBox>(f, "checkBoxPolygogs"), Game.Get<CheckBox>(f, "checkBoxTimesDivide"),
@@ -43,11 +45,14 @@ namespace NumberPeeps.Tests
                     boxes[0].Checked = false;
                     boxes[2].Checked = false;
                     Game.WhenShown("FormChooseLevel", c => Game.ClickLevel(c, "level02b.dat", MouseButtons.Left));
+                    // The editor goes back to Setup, which is then left without a choice.
+                    Game.WhenShown("FormEditLevel", e => { editorShown = true; Game.Click(e, "buttonExit"); Game.WhenShown("FormSetup", s => s.Close()); });
                     if (button == null) f.Close(); else Game.Click(f, button);
                 });
                 main.Setup();
 
                 Assert.Equal(new[] { true, true, true, true }, shown);
+                Assert.Equal(button == "buttonEditLevels", editorShown);
                 Assert.False(Game.Get<bool>(main, "usePolygogs"));
                 Assert.True(Game.Get<bool>(main, "useTimesDivide"));
                 Assert.False(Game.Get<bool>(main, "useSound"));
