@@ -17,7 +17,7 @@ namespace NumberPeeps.Tests
     public class Game : IDisposable
     {
         readonly string oldDirectory = Environment.CurrentDirectory;
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "numberpeeps-" + Guid.NewGuid().ToString("N"));
+        readonly string Folder = Path.Combine(Path.GetTempPath(), "numberpeeps-" + Guid.NewGuid().ToString("N"));
 
         static Game()
         {
@@ -70,11 +70,6 @@ namespace NumberPeeps.Tests
         public static T Get<T>(object target, string field)
         {
             return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
-        public static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
         }
 
         /// <summary>
