@@ -164,6 +164,31 @@ namespace NumberPeeps.Tests
         }
 
         [Fact]
+        public void SupportsGoUnderAPeepAndLightPiecesGiveWay()
+        {
+            using (new Game())
+            using (FormMain main = new FormMain())
+            {
+                // Player 1 walks through the support under a light support; player 2 steps onto
+                // a light platform.
+                WriteLevel("level05x.dat", "########", "#.L..2.#", "#1I.##-#", "########");
+                Game.StartTest(main, "level05x.dat");
+                Level level = Game.Get<Level>(main, "level");
+                Thing lightSupport = level.ThingList.First(t => t.Info == "L");
+                Game.Play(main, "C02");
+                bool heldByPeep = lightSupport.Type == "light_support";
+                Game.Play(main, "C02 OemPeriod02");
+                // The platform feels the peep, gives way, is gone, and then the peep falls.
+                Game.Steps(main, 4);
+
+                Assert.True(heldByPeep);
+                Assert.Equal(new[] { "nothing", "nothing", "nothing" }, new[] { "I", "L", "-" }.Select(info => level.ThingList.First(t => t.Info == info).Type));
+                Thing peep = Game.Peep(main, "2");
+                Assert.Equal("6,2", peep.M + "," + peep.N);
+            }
+        }
+
+        [Fact]
         public void LevelLoadsTheShippedFilesPiecesAndPills()
         {
             using (new Game())
