@@ -35,11 +35,19 @@ namespace NumberPeeps.Tests
             Mouse(editor, "Up", m, n);
         }
 
-        static void NewLevel(Form editor, int number, int xSize, int ySize)
+        /// <summary>
+        /// Sets the level number and the X and Y sizes, in that order, as a player types them.
+        /// </summary>
+        static void SetNumbers(Form editor, int number, int xSize, int ySize)
         {
             Game.Get<NumericUpDown>(editor, "numericUpDownLevel").Value = number;
             Game.Get<NumericUpDown>(editor, "numericUpDownXSize").Value = xSize;
             Game.Get<NumericUpDown>(editor, "numericUpDownYSize").Value = ySize;
+        }
+
+        static void NewLevel(Form editor, int number, int xSize, int ySize)
+        {
+            SetNumbers(editor, number, xSize, ySize);
             Game.Click(editor, "buttonNewLevel");
         }
 
@@ -176,9 +184,7 @@ namespace NumberPeeps.Tests
                     ChooseLevel(editor, "level02b.dat");
                     Level level = Game.Get<Level>(editor, "editLevel");
                     before = Pieces(level);
-                    Game.Get<NumericUpDown>(editor, "numericUpDownLevel").Value = 5;
-                    Game.Get<NumericUpDown>(editor, "numericUpDownXSize").Value = 10;
-                    Game.Get<NumericUpDown>(editor, "numericUpDownYSize").Value = 9;
+                    SetNumbers(editor, 5, 10, 9);
                     after = Pieces(level);
                     // The new bottom row is rock.
                     size = level.MSize + "x" + level.NSize + " " + new string(Enumerable.Range(0, level.MSize).Select(m => level.Cells[m, level.NSize - 1].Type).ToArray());
