@@ -300,6 +300,8 @@ namespace NumberPeeps
 
                     // display result
                     Setup();
+                    // As after the completed screen, the next tick loads the game Setup chose.
+                    return;
                 }
             }
 

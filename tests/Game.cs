@@ -138,18 +138,19 @@ namespace NumberPeeps.Tests
         /// </summary>
         public static void EndTest(List<string> messages)
         {
-            Answer(messages, "OK");
-            WhenShown("FormSetup", f => Click(f, "buttonQuest"));
+            Answer(messages, "OK", () => WhenShown("FormSetup", f => Click(f, "buttonQuest")));
         }
 
         /// <summary>
-        /// Answers the next message box with a button, and keeps its text.
+        /// Answers the next message box with a button, and keeps its text; then waits for what
+        /// follows, if given.
         /// </summary>
-        public static void Answer(List<string> messages, string button)
+        public static void Answer(List<string> messages, string button, Action then = null)
         {
             WhenShown("MessageBoxForm", f =>
             {
                 messages.Add(Get<string>(f, "msgbox_text"));
+                then?.Invoke();
                 f.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
             });
         }

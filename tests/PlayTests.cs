@@ -150,9 +150,7 @@ namespace NumberPeeps.Tests
                 });
                 for (int round = 0; round < 3; round++)
                 {
-                    Game.Answer(messages, "Yes");
-                    Game.Play(main, "Escape02");
-                    Game.Steps(main, 1);
+                    GiveUp(main, messages);
                     lives.AddRange(Game.Get<int[]>(main, "playerLives"));
                 }
 
@@ -160,6 +158,43 @@ namespace NumberPeeps.Tests
                 // The third time the failed screen shows, and Setup's Quest starts again.
                 Assert.Equal(new[] { 2, 2, 1, 1, 3, 3 }, lives);
                 Assert.Equal("failed.bmp at level 1", finish);
+            }
+        }
+
+        static void GiveUp(FormMain main, List<string> messages)
+        {
+            Game.Answer(messages, "Yes");
+            Game.Play(main, "Escape02");
+            Game.Steps(main, 1);
+        }
+
+        [Fact]
+        public void TestLevelChosenAfterTheFailedScreenIsPlayed()
+        {
+            using (new Game())
+            using (FormMain main = new FormMain())
+            {
+                Game.Start(main, f => Game.Click(f, "buttonQuest"));
+
+                List<string> messages = new List<string>();
+                Game.WhenShown("FormFinish", f =>
+                {
+                    Game.WhenShown("FormSetup", s =>
+                    {
+                        Game.EndTest(messages);
+                        Game.WhenShown("FormChooseLevel", c => Game.ClickLevel(c, "level02a.dat", MouseButtons.Left));
+                        Game.Click(s, "buttonTestLevel");
+                    });
+                    Game.Call(f, "pictureBox1_Click", null, System.EventArgs.Empty);
+                });
+                for (int round = 0; round < 3; round++)
+                    GiveUp(main, new List<string>());
+
+                // The chosen level is loaded and not yet told complete; then it is played through.
+                Assert.Empty(messages);
+                Assert.Equal("peep", Game.Peep(main, "1").Type);
+                Game.Play(main, Level02a);
+                Assert.Equal(new[] { "Test of level02a complete." }, messages);
             }
         }
 
