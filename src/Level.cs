@@ -58,13 +58,12 @@ namespace NumberPeeps
             // load lines from file
             using (StreamReader sr = new StreamReader(filename))
             {
-                // Only 100 lines fit; a longer file throws on the next read.
-                string[] fileLines = new string[100];
+                List<string> fileLines = new List<string>();
                 int recordcount = 0;
                 nSize = 0;
                 while (!sr.EndOfStream)
                 {
-                    fileLines[recordcount] = sr.ReadLine();
+                    fileLines.Add(sr.ReadLine());
                     recordcount++;
                 }
 
@@ -91,8 +90,9 @@ namespace NumberPeeps
                     for (int i = 0; i < mSize; i++)
                     {
                         // Each character is either terrain or a marker replaced by a thing; most
-                        // markers leave floor underneath.
-                        char t = fileLines[j][i];
+                        // markers leave floor underneath. A row shorter than the first ends in
+                        // rock.
+                        char t = i < fileLines[j].Length ? fileLines[j][i] : '#';
                         char p = ' ';
                         if (t == '1')
                         {
@@ -201,6 +201,8 @@ namespace NumberPeeps
                 // load pill definitons and populate cells
                 for (int j = nSize; j < recordcount; j++)
                 {
+                    // A line without a letter and a value defines no pill.
+                    if (fileLines[j].Length < 2) continue;
                     for (int k = 0; k < nSize; k++)
                     {
                         for (int i = 0; i < mSize; i++)
@@ -226,9 +228,9 @@ namespace NumberPeeps
                     if (cells[i, j].Type == '/')
                     {
                         cells[i, j].Type = '.';
-                        // The cell beneath a lever becomes a wall, so a lever in the last row
-                        // indexes past the grid.
-                        cells[i, j + 1].Type = '#';
+                        // The cell beneath a lever becomes a wall; a lever in the last row has
+                        // none.
+                        if (j + 1 < nSize) cells[i, j + 1].Type = '#';
                     }
                 }
             }

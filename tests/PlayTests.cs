@@ -240,6 +240,12 @@ namespace NumberPeeps.Tests
                 Assert.Equal('>', level.Cells[9, 5].Type);
 
                 Assert.DoesNotContain(new Level("levels/level02a.dat", 2, false).ThingList, t => t.Type == "monster");
+
+                // A row shorter than the first ends in rock, and a blank line after the pills is no pill.
+                WriteLevel("level04x.dat", "#####", "#1a", "#####", "a+1", "");
+                level = new Level("levels/level04x.dat", 4, true);
+                Assert.Equal("#..##", new string(Enumerable.Range(0, 5).Select(m => level.Cells[m, 1].Type).ToArray()));
+                Assert.Equal(new[] { "peep 1 3 1,1", "pill +1 0 2,1" }, level.ThingList.Select(t => t.Type + " " + t.Info + " " + t.Data1 + " " + t.M + "," + t.N).OrderBy(s => s));
             }
         }
 
