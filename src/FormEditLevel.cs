@@ -176,8 +176,8 @@ namespace NumberPeeps
 			groupBox1.Left = ClientSize.Width - groupBox1.Width;
 			groupBox1.Top = 0;
 
-			// Only repaints once a file is loaded; a new level has an empty filename.
-			if (filename != "")
+			// Only repaints once a level exists, loaded or new.
+			if (editLevel != null)
 				pictureBox1.Invalidate();
 		}
 
@@ -222,10 +222,11 @@ namespace NumberPeeps
 					filename = "";
 				}
 			// On cancel or a failed load, this resets the controls to level 1 and 20 × 15. If a
-			// level is already open, the size handlers resize it to match.
+			// level is already open, the handlers renumber and resize it to match.
 			if (filename == "")
 			{
 				editLevelNumber = 1;
+				numericUpDownLevel.Value = 1;
 				numericUpDownXSize.Value = 20;
 				numericUpDownYSize.Value = 15;
 			}
@@ -369,6 +370,7 @@ namespace NumberPeeps
 							editLevel.ThingList.Add(copiedThing);
 						}
 
+					edited = true;
 					pictureBox1.Invalidate();
 				}
 
@@ -500,7 +502,7 @@ namespace NumberPeeps
 				draggingThing = null;
 				pictureBox1.Invalidate();
 			}
-			else if (checkBoxSelect.Checked == true)
+			else if (checkBoxSelect.Checked == true && copyM1 >= 0)
 			{
 				buttonClear.Enabled = true;
 				buttonFill.Enabled = true;
@@ -650,6 +652,8 @@ namespace NumberPeeps
 				editLevel.Cells = newCells;
 				editLevel.MSize = newMSize;
 				editLevel.ThingList.RemoveAll(thing => thing.M >= editLevel.MSize);
+				// A selection may lie outside the new size, so it is dropped as on choosing a level.
+				checkBoxSelect.Checked = false;
 				// Rebuilding the menu resets the pill choice to "+1".
 				MakeThingMenu();
 				pictureBox1.Invalidate();
@@ -671,6 +675,7 @@ namespace NumberPeeps
 				editLevel.Cells = newCells;
 				editLevel.NSize = newNSize;
 				editLevel.ThingList.RemoveAll(thing => thing.N >= editLevel.NSize);
+				checkBoxSelect.Checked = false;
 				MakeThingMenu();
 				pictureBox1.Invalidate();
 			}
@@ -816,6 +821,7 @@ namespace NumberPeeps
 				if (thing.M >= m1 && thing.M <= m2 && thing.N >= n1 && thing.N <= n2)
 					thing.M = -1;
 			editLevel.ThingList.RemoveAll(thing => thing.M == -1);
+			edited = true;
 			pictureBox1.Invalidate();
 		}
 
@@ -832,6 +838,7 @@ namespace NumberPeeps
 				if (thing.M >= m1 && thing.M <= m2 && thing.N >= n1 && thing.N <= n2)
 					thing.M = -1;
 			editLevel.ThingList.RemoveAll(thing => thing.M == -1);
+			edited = true;
 			pictureBox1.Invalidate();
 		}
 

@@ -178,22 +178,30 @@ namespace NumberPeeps.Tests
         {
             using (new Game())
             {
-                string before = null, after = null, size = null;
+                string before = null, after = null, size = null, cancelled = null;
                 Edit(editor =>
                 {
                     ChooseLevel(editor, "level02b.dat");
                     Level level = Game.Get<Level>(editor, "editLevel");
                     before = Pieces(level);
+                    // A selection cut off by the new size is dropped, and Clear does nothing.
+                    Select(editor, 18, 6, 18, 6);
                     SetNumbers(editor, 5, 10, 9);
+                    Game.Click(editor, "buttonClear");
                     after = Pieces(level);
                     // The new bottom row is rock.
                     size = level.MSize + "x" + level.NSize + " " + new string(Enumerable.Range(0, level.MSize).Select(m => level.Cells[m, level.NSize - 1].Type).ToArray());
+                    // Cancelling Choose Level resets the level number and sizes, the control with them.
+                    Game.WhenShown("FormChooseLevel", c => c.Close());
+                    Game.Click(editor, "buttonChooseLevel");
+                    cancelled = Game.Get<NumericUpDown>(editor, "numericUpDownLevel").Value + " " + level.MSize + "x" + level.NSize + " " + Pieces(level);
                     Game.Click(editor, "buttonExit");
                 });
 
                 Assert.Equal("blockB@14,1=0 door>@9,5=2 lever/@16,2=-1 lever/@4,2=-1 peep1@1,2=1 peep2@18,2=1 pill+1@16,3=0 pill+1@4,3=0 supportI@14,2=0", before);
                 Assert.Equal("door>@9,5=5 lever/@4,2=-1 peep1@1,2=4 pill+1@4,3=0", after);
                 Assert.Equal("10x9 ##########", size);
+                Assert.Equal("1 20x15 door>@9,5=1 lever/@4,2=-1 peep1@1,2=0 pill+1@4,3=0", cancelled);
             }
         }
 
@@ -202,26 +210,46 @@ namespace NumberPeeps.Tests
             return string.Join("/", Enumerable.Range(n1, height).Select(n => new string(Enumerable.Range(m1, width).Select(m => level.Cells[m, n].Type).ToArray())));
         }
 
+        /// <summary>
+        /// Marks an area with Select Area, after a press and release below the grid that marks
+        /// nothing and leaves Clear, Fill and Copy doing nothing.
+        /// </summary>
+        static void Select(Form editor, int m1, int n1, int m2, int n2)
+        {
+            Game.Get<CheckBox>(editor, "checkBoxSelect").Checked = true;
+            int below = Game.Get<Level>(editor, "editLevel").NSize;
+            Mouse(editor, "Down", 0, below);
+            Mouse(editor, "Up", 0, below);
+            Game.Click(editor, "buttonClear");
+            Mouse(editor, "Down", m1, n1);
+            Mouse(editor, "Move", m2, n2);
+            Mouse(editor, "Up", m2, n2);
+        }
+
         [Fact]
         public void AreaCopiedInOneEditorIsPastedInAnotherRenumbered()
         {
             using (new Game())
             {
+                List<string> messages = new List<string>();
                 string copied = null, cleared = null, filled = null, pasted = null, pieces = null;
                 Edit(editor =>
                 {
                     ChooseLevel(editor, "level02b.dat");
                     Level level = Game.Get<Level>(editor, "editLevel");
-                    Game.Get<CheckBox>(editor, "checkBoxSelect").Checked = true;
-                    Mouse(editor, "Down", 1, 2);
-                    Mouse(editor, "Move", 9, 5);
-                    Mouse(editor, "Up", 9, 5);
+                    Select(editor, 1, 2, 9, 5);
                     Game.Click(editor, "buttonCopy");
                     copied = Rows(level, 1, 2, 9, 4);
                     Game.Click(editor, "buttonClear");
                     cleared = Rows(level, 1, 2, 9, 4) + " " + level.ThingList.Count;
+                    // Clear is an unsaved change, and so is Fill on the level loaded afresh.
+                    Game.Answer(messages, "OK");
+                    ChooseLevel(editor, "level02b.dat");
+                    level = Game.Get<Level>(editor, "editLevel");
+                    Select(editor, 1, 2, 9, 5);
                     Game.Click(editor, "buttonFill");
                     filled = Rows(level, 1, 2, 9, 4);
+                    Game.Answer(messages, "OK");
                     Game.Click(editor, "buttonExit");
                 });
                 Edit(editor =>
@@ -234,6 +262,7 @@ namespace NumberPeeps.Tests
                     Level level = Game.Get<Level>(editor, "editLevel");
                     pasted = Rows(level, 2, 1, 9, 4);
                     pieces = Pieces(level);
+                    Game.Answer(messages, "OK");
                     Game.Click(editor, "buttonExit");
                 });
 
@@ -242,6 +271,7 @@ namespace NumberPeeps.Tests
                 Assert.Equal(string.Join("/", Enumerable.Repeat("#########", 4)), filled);
                 Assert.Equal(copied, pasted);
                 Assert.Equal("door>@10,4=3 lever/@5,1=-1 peep1@2,1=2 pill+1@5,2=0", pieces);
+                Assert.Equal(new[] { "Unsaved changes, are you sure?", "Exit without saving changes?", "Exit without saving changes?" }, messages);
             }
         }
     }
