@@ -277,6 +277,8 @@ namespace NumberPeeps
                         timer1.Enabled = false;
                         MessageBox.Show("Failed to load file " + filename, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         Application.Exit();
+                        // No level is there to go on with, so the tick ends here.
+                        return;
                     }
 
                     // check music level
