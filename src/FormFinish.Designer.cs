@@ -17,6 +17,11 @@ namespace NumberPeeps
             {
                 components.Dispose();
             }
+            // The picture loaded from its file is let go with the window.
+            if (disposing && pictureBox1.Image != null)
+            {
+                pictureBox1.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 

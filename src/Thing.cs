@@ -97,8 +97,9 @@ public class Thing : IComparable, ICloneable
                     sx = g.MeasureString(text, font).Width;
                     sy = g.MeasureString(text, font).Height;
                     s = 0.95F * size * sy / sx;
-                    // The first font is replaced without being disposed; only the last font is
-                    // disposed at the end of the block.
+                    // The first font is disposed before it is replaced; the last font is disposed
+                    // at the end of the block.
+                    font.Dispose();
                     font = new Font(FontFamily.GenericSansSerif, s, FontStyle.Regular);
                     sx = g.MeasureString(text, font).Width;
                     sy = g.MeasureString(text, font).Height;
@@ -456,6 +457,7 @@ public class Thing : IComparable, ICloneable
                     sx = g.MeasureString(text, font).Width;
                     sy = g.MeasureString(text, font).Height;
                     s = 0.95F * size * sy / sx;
+                    font.Dispose();
                     font = new Font(FontFamily.GenericSansSerif, s, FontStyle.Regular);
                     sx = g.MeasureString(text, font).Width;
                     sy = g.MeasureString(text, font).Height;
