@@ -1243,9 +1243,10 @@ namespace NumberPeeps
                     {
                         bool foundFile = false;
                         int j = 0;
-                        // Draws are repeated until a file without '*' or '/' pills turns up. With
-                        // that option off, each level number needs at least one such file.
-                        while (!foundFile) // skip *-levels if user does not want times and divide levels
+                        // Draws are repeated until a file without '*' or '/' pills turns up. A
+                        // refused file is not drawn again; with that option off, the game ends
+                        // before a level number with no such file.
+                        while (!foundFile && fileList.Count() > 0) // skip *-levels if user does not want times and divide levels
                         {
                             j = rnd.Next(fileList.Count());
                             foundFile = true;
@@ -1257,14 +1258,25 @@ namespace NumberPeeps
                                     if (t.Type == "pill" && "*/".Contains(t.Info[0]))
                                         foundFile = false;
                                 }
+                                if (!foundFile)
+                                    fileList = fileList.Where((f, k) => k != j).ToArray();
                             }
                         }
-                        filenameList.Add(fileList[j]);
+                        if (foundFile)
+                            filenameList.Add(fileList[j]);
+                        else
+                            loadLevels = false;
                     }
                     else
                     {
                         loadLevels = false;
                     }
+                }
+                // With no level 1 to play there is no game, so Setup shows again.
+                if (filenameList.Count == 0)
+                {
+                    Setup();
+                    return;
                 }
                 levelNumber = 1;
                 playMode = "quest";

@@ -50,6 +50,35 @@ namespace NumberPeeps.Tests
         }
 
         [Fact]
+        public void QuestEndsBeforeTheFirstNumberWithNoLevelToDraw()
+        {
+            using (new Game())
+            {
+                // Without times and divide, level 2's one quest file left has a times pill.
+                new FileInfo("levels/level02b.dat").IsReadOnly = false;
+                List<string> quest;
+                using (FormMain main = new FormMain())
+                {
+                    Game.Start(main, f => { Game.Get<CheckBox>(f, "checkBoxTimesDivide").Checked = false; Game.Click(f, "buttonQuest"); });
+                    quest = Game.Get<List<string>>(main, "filenameList").Select(Path.GetFileName).ToList();
+                }
+
+                // With no quest level 1, Quest has no game to start and Setup shows again.
+                new FileInfo("levels/level01a.dat").IsReadOnly = false;
+                int setups = 0;
+                using (FormMain main = new FormMain())
+                    Game.Start(main, f =>
+                    {
+                        Game.WhenShown("FormSetup", s => { setups++; s.Close(); });
+                        Game.Click(f, "buttonQuest");
+                    });
+
+                Assert.Equal(new[] { "level01a.dat" }, quest);
+                Assert.Equal(1, setups);
+            }
+        }
+
+        [Fact]
         public void TestLevelEndsWithItsCompleteMessage()
         {
             using (new Game())
