@@ -261,9 +261,9 @@ namespace NumberPeeps.Tests
 
                 Assert.Equal(20, level.MSize);
                 Assert.Equal(7, level.NSize);
-                string[] pieces = level.ThingList.Select(t => t.Type + " " + t.Info + " " + t.Data1 + " " + t.M + "," + t.N).OrderBy(s => s).ToArray();
+                string[] Pieces(Level loaded) => loaded.ThingList.Select(t => t.Type + " " + t.Info + " " + t.Data1 + " " + t.M + "," + t.N).OrderBy(s => s).ToArray();
                 Assert.Equal(new[] { "block B 0 14,1", "door > 2 9,5", "lever / -1 16,2", "lever / -1 4,2", "peep 1 1 1,2", "peep 2 1 18,2",
-                    "pill +1 0 16,3", "pill +1 0 4,3", "support I 0 14,2" }, pieces);
+                    "pill +1 0 16,3", "pill +1 0 4,3", "support I 0 14,2" }, Pieces(level));
                 // The cell under a lever is rock, with the pill hidden in it.
                 Assert.Equal('#', level.Cells[4, 3].Type);
                 Assert.Equal('>', level.Cells[9, 5].Type);
@@ -274,7 +274,7 @@ namespace NumberPeeps.Tests
                 WriteLevel("level04x.dat", "#####", "#1a", "#####", "a+1", "");
                 level = new Level("levels/level04x.dat", 4, true);
                 Assert.Equal("#..##", new string(Enumerable.Range(0, 5).Select(m => level.Cells[m, 1].Type).ToArray()));
-                Assert.Equal(new[] { "peep 1 3 1,1", "pill +1 0 2,1" }, level.ThingList.Select(t => t.Type + " " + t.Info + " " + t.Data1 + " " + t.M + "," + t.N).OrderBy(s => s));
+                Assert.Equal(new[] { "peep 1 3 1,1", "pill +1 0 2,1" }, Pieces(level));
             }
         }
 
