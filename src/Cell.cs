@@ -114,10 +114,7 @@ namespace NumberPeeps
         /// </summary>
         public object Clone()
         {
-            char type3 = this.type;
-            char pillStart3 = this.pillStart;
-
-            return new Cell(type3, pillStart3);            
+            return new Cell(type, pillStart);
         }
     }
 }

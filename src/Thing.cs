@@ -241,19 +241,19 @@ public class Thing : IComparable, ICloneable
                     {
                         pentX = new float[5];
                         pentY = new float[5];
-                        float heightOffet = 0;
+                        float heightOffset = 0;
                         for (int i = 0; i < 5; i++)
                         {
                             pentX[i] = (float)Math.Sin(i * 72 * Math.PI / 180);
                             pentY[i] = -(float)Math.Cos(i * 72 * Math.PI / 180);
-                            // Vertex 0 points straight up (sin 0, -cos 0 = 0, -1); heightOffet is
+                            // Vertex 0 points straight up (sin 0, -cos 0 = 0, -1); heightOffset is
                             // the lowest vertex, about 0.81 for a pentagon.
-                            heightOffet = Math.Max(heightOffet, pentY[i]);
+                            heightOffset = Math.Max(heightOffset, pentY[i]);
                         }
                         // Shifting by the lowest vertex puts the bottom edge at 0, so adding y +
                         // size rests the shape on the cell floor instead of centring it.
                         for (int i = 0; i < 5; i++)
-                            pentY[i] = pentY[i] - heightOffet;
+                            pentY[i] = pentY[i] - heightOffset;
                     }
                     Point[] pentagon = new Point[5];
                     // The pentagon is centred horizontally and scaled by r = size / 2, so it is
@@ -269,15 +269,15 @@ public class Thing : IComparable, ICloneable
                     {
                         hexX = new float[6];
                         hexY = new float[6];
-                        float heightOffet = 0;
+                        float heightOffset = 0;
                         for (int i = 0; i < 6; i++)
                         {
                             hexX[i] = (float)Math.Sin(i * 60 * Math.PI / 180);
                             hexY[i] = -(float)Math.Cos(i * 60 * Math.PI / 180);
-                            heightOffet = Math.Max(heightOffet, hexY[i]);
+                            heightOffset = Math.Max(heightOffset, hexY[i]);
                         }
                         for (int i = 0; i < 6; i++)
-                            hexY[i] = hexY[i] - heightOffet;
+                            hexY[i] = hexY[i] - heightOffset;
                     }
                     Point[] hexagon = new Point[6];
                     for (int i = 0; i < 6; i++)
@@ -292,7 +292,7 @@ public class Thing : IComparable, ICloneable
                     {
                         heptX = new float[7];
                         heptY = new float[7];
-                        float heightOffet = 0;
+                        float heightOffset = 0;
                         for (int i = 0; i < 7; i++)
                         {
                             // Uses 51 degrees rather than 360/7 (about 51.43), so the seven
@@ -300,10 +300,10 @@ public class Thing : IComparable, ICloneable
                             // longer than the rest.
                             heptX[i] = (float)Math.Sin(i * 51 * Math.PI / 180);
                             heptY[i] = -(float)Math.Cos(i * 51 * Math.PI / 180);
-                            heightOffet = Math.Max(heightOffet, heptY[i]);
+                            heightOffset = Math.Max(heightOffset, heptY[i]);
                         }
                         for (int i = 0; i < 7; i++)
-                            heptY[i] = heptY[i] - heightOffet;
+                            heptY[i] = heptY[i] - heightOffset;
                     }
                     Point[] heptagon = new Point[7];
                     for (int i = 0; i < 7; i++)
@@ -330,7 +330,6 @@ public class Thing : IComparable, ICloneable
         if (Type == "support")
         {
             var z = size * 0.01F;
-            var offset = z / 2;
             using (Pen pen = new Pen(Color.Black, z))
                 using (Pen pen2 = new Pen(Color.White, z))
                 using (Brush brush = new SolidBrush(Colour))
@@ -344,7 +343,6 @@ public class Thing : IComparable, ICloneable
         if (Type == "light_support")
         {
             var z = size * 0.01F;
-            var offset = z / 2;
             using (Pen pen = new Pen(Color.Black, z))
             using (Pen pen2 = new Pen(Color.White, z))
             using (Brush brush = new SolidBrush(Colour))
@@ -354,7 +352,7 @@ public class Thing : IComparable, ICloneable
                 // With Data1 1 the support shrinks from full height toward 0 as progress goes from
                 // 0 to 1.
                 if (Data1 == 1)            
-                    h *= (1-(float)progress);
+                    h *= (1-progress);
                 Rectangle pill = new Rectangle((int)(x + size / 2 - w), (int)(y), (int)(2 * w), (int)h);
                 g.FillRectangle(brush, pill);
             }
@@ -382,7 +380,7 @@ public class Thing : IComparable, ICloneable
                     {
                         // With Data1 2 the platform slides down from the top to the bottom of the
                         // cell; at progress 1 it sits at size - size/5.
-                        offh = (size - h) * (float)(progress);
+                        offh = (size - h) * progress;
                     }
                     Rectangle pill = new Rectangle((int)(x), (int)(y + offh), (int)(size), (int)h);
                     g.FillRectangle(brush, pill);
@@ -415,7 +413,6 @@ public class Thing : IComparable, ICloneable
         if (Type == "lever")
         {
             float z = size * 0.1F;
-            float z2 = z;
             float z3 = 2 * z;
             using (Pen p = new Pen(Color.MediumSeaGreen, z))
             using (Brush b = new SolidBrush(Colour))
@@ -423,7 +420,7 @@ public class Thing : IComparable, ICloneable
                 // Data1 sets the lever tilt, the handle top moving size/3 sideways per unit, so
                 // -1, 0 and 1 lean left, stand up and lean right.
                 g.DrawLine(p, x + size / 2, y + size, x + size / 2 + Data1 * size / 3, y + size / 4);
-                g.FillEllipse(b, x + size / 2 + Data1 * size / 3 - z2, y + size / 4 - z2, 2 * z2, 2 * z2);
+                g.FillEllipse(b, x + size / 2 + Data1 * size / 3 - z, y + size / 4 - z, 2 * z, 2 * z);
                 g.FillEllipse(b, x + size / 2 - z3, y + size - z3, 2 * z3, 2 * z3);                
             }
         }
@@ -559,15 +556,15 @@ public class Thing : IComparable, ICloneable
                     {
                         pentX = new float[5];
                         pentY = new float[5];
-                        float heightOffet = 0;
+                        float heightOffset = 0;
                         for (int i = 0; i < 5; i++)
                         {
                             pentX[i] = (float)Math.Sin(i * 72 * Math.PI / 180);
                             pentY[i] = -(float)Math.Cos(i * 72 * Math.PI / 180);
-                            heightOffet = Math.Max(heightOffet, pentY[i]);
+                            heightOffset = Math.Max(heightOffset, pentY[i]);
                         }
                         for (int i = 0; i < 5; i++)
-                            pentY[i] = pentY[i] - heightOffet;
+                            pentY[i] = pentY[i] - heightOffset;
                     }
                     Point[] pentagon = new Point[5];
                     for (int i = 0; i < 5; i++)
@@ -581,15 +578,15 @@ public class Thing : IComparable, ICloneable
                     {
                         hexX = new float[6];
                         hexY = new float[6];
-                        float heightOffet = 0;
+                        float heightOffset = 0;
                         for (int i = 0; i < 6; i++)
                         {
                             hexX[i] = (float)Math.Sin(i * 60 * Math.PI / 180);
                             hexY[i] = -(float)Math.Cos(i * 60 * Math.PI / 180);
-                            heightOffet = Math.Max(heightOffet, hexY[i]);
+                            heightOffset = Math.Max(heightOffset, hexY[i]);
                         }
                         for (int i = 0; i < 6; i++)
-                            hexY[i] = hexY[i] - heightOffet;
+                            hexY[i] = hexY[i] - heightOffset;
                     }
                     Point[] hexagon = new Point[6];
                     for (int i = 0; i < 6; i++)
@@ -604,15 +601,15 @@ public class Thing : IComparable, ICloneable
                     {
                         heptX = new float[7];
                         heptY = new float[7];
-                        float heightOffet = 0;
+                        float heightOffset = 0;
                         for (int i = 0; i < 7; i++)
                         {
                             heptX[i] = (float)Math.Sin(i * 51 * Math.PI / 180);
                             heptY[i] = -(float)Math.Cos(i * 51 * Math.PI / 180);
-                            heightOffet = Math.Max(heightOffet, heptY[i]);
+                            heightOffset = Math.Max(heightOffset, heptY[i]);
                         }
                         for (int i = 0; i < 7; i++)
-                            heptY[i] = heptY[i] - heightOffet;
+                            heptY[i] = heptY[i] - heightOffset;
                     }
                     Point[] heptagon = new Point[7];
                     for (int i = 0; i < 7; i++)
@@ -631,8 +628,6 @@ public class Thing : IComparable, ICloneable
          //draw support
         if (Type == "support")
         {
-            var z = size * 0.01F;
-            var offset = z / 2;
             using (var brush = new SolidBrush(colourFaded))
             {
                 var w = size / 6;
@@ -643,14 +638,12 @@ public class Thing : IComparable, ICloneable
         //draw support
         if (Type == "light_support")
         {
-            var z = size * 0.01F;
-            var offset = z / 2;
             using (var brush = new SolidBrush(colourFaded))
             {
                 var w = size / 12;
                 var h = size;
                 if (Data1 == 1)            
-                    h *= (1-(float)progress);
+                    h *= (1-progress);
                 Rectangle pill = new Rectangle((int)(x + size / 2 - w), (int)(y), (int)(2 * w), (int)h);
                 g.FillRectangle(brush, pill);
             }
@@ -664,7 +657,7 @@ public class Thing : IComparable, ICloneable
                 var offh = 0F;
                 if (Data1 == 2)
                 {
-                    offh = (size - h) * (float)(progress);
+                    offh = (size - h) * progress;
                 }
                 Rectangle pill = new Rectangle((int)(x), (int)(y + offh), (int)(size), (int)h);
                 g.FillRectangle(brush, pill);
@@ -673,8 +666,6 @@ public class Thing : IComparable, ICloneable
         //draw platform or ceiling
         if (Type == "block")
         {
-            var z = size * 0.04F;
-            var offset = z / 2;
             using (var brush = new SolidBrush(colourFaded))
             {
                 Rectangle block = new Rectangle((int)x, (int)y, (int)(size), (int)size);
@@ -688,13 +679,12 @@ public class Thing : IComparable, ICloneable
         if (Type == "lever")
         {
             float z = size * 0.1F;
-            float z2 = z;
             float z3 = 2 * z;
             using (var p = new Pen(colourFaded, z))
             using (var b = new SolidBrush(colourFaded))
             {
                 g.DrawLine(p, x + size / 2, y + size, x + size / 2 + Data1 * size / 3, y + size / 4);
-                g.FillEllipse(b, x + size / 2 + Data1 * size / 3 - z2, y + size / 4 - z2, 2 * z2, 2 * z2);
+                g.FillEllipse(b, x + size / 2 + Data1 * size / 3 - z, y + size / 4 - z, 2 * z, 2 * z);
                 g.FillEllipse(b, x + size / 2 - z3, y + size - z3, 2 * z3, 2 * z3);                
             }
         }
@@ -971,16 +961,10 @@ public class Thing : IComparable, ICloneable
 
     public object Clone()
     {
-        var type = Type;
-        var info = Info;
-        var colour = Colour;
-        var m = M;
-        var n = N;
-        var zOrder = ZOrder;
         // Only type, info, colour, grid position and z-order carry over; Data1 resets to 0 and
         // Data2, power, lightning, Falling and Alive take constructor defaults, so a clone never
         // inherits game state.
-        return new Thing(type, info, 0, colour, m, n, zOrder);
+        return new Thing(Type, Info, 0, Colour, M, N, ZOrder);
     }
 
 }
