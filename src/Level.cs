@@ -59,17 +59,15 @@ namespace NumberPeeps
             using (StreamReader sr = new StreamReader(filename))
             {
                 List<string> fileLines = new List<string>();
-                int recordcount = 0;
                 nSize = 0;
                 while (!sr.EndOfStream)
                 {
                     fileLines.Add(sr.ReadLine());
-                    recordcount++;
                 }
 
                 // calculate sizes
                 mSize = fileLines[0].Length;
-                for (int i = 0; i < recordcount; i++)
+                for (int i = 0; i < fileLines.Count; i++)
                 {
                     // The height is the last line holding a wall, so trailing lines without '#'
                     // count as pill definitions.
@@ -199,7 +197,7 @@ namespace NumberPeeps
                 }
 
                 // load pill definitons and populate cells
-                for (int j = nSize; j < recordcount; j++)
+                for (int j = nSize; j < fileLines.Count; j++)
                 {
                     // A line without a letter and a value defines no pill.
                     if (fileLines[j].Length < 2) continue;
@@ -248,13 +246,11 @@ namespace NumberPeeps
             // create empty level of desired size
             mSize = mSize1; nSize = nSize1;
             cells = new Cell[mSize, nSize];
-            // Here j runs over the width and i over the height, the reverse of the file loader's
-            // naming.
-            for (int j = 0; j < mSize; j++)
+            for (int i = 0; i < mSize; i++)
             {
-                for (int i = 0; i < nSize; i++)
+                for (int j = 0; j < nSize; j++)
                 {
-                    cells[j, i] = new Cell('#', ' ');
+                    cells[i, j] = new Cell('#', ' ');
                 }
             }
         }
