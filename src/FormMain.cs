@@ -69,10 +69,9 @@ namespace NumberPeeps
 
         private void FormMain_Load(object sender, EventArgs e)
         {
-            // load single-digit number sounds into memory for quicker response
-            for (int i = 0; i <= 25; i++)
+            // load number sounds into memory for quicker response
+            for (int i = 0; i < soundPlayerNumber.Length; i++)
             {
-                // Sounds 0..25 are loaded, which matches the size of soundPlayerNumber.
                 string path = "sounds/" + i.ToString() + ".wav";
                 soundPlayerNumber[i] = new SoundPlayer(path);
             }
@@ -98,7 +97,7 @@ namespace NumberPeeps
             // 82 % of the width is reserved for the grid and the rest for the player panel. For
             // example, width 1000 with MSize 20 gives 41, and height 600 with NSize 12 gives 50.
             // The cell is then 41.
-            float cellSize = Math.Min(drawArea.Width * 0.82f / level.MSize, (float)pictureBox1.ClientSize.Height / (float)level.NSize);
+            float cellSize = Math.Min(drawArea.Width * 0.82f / level.MSize, (float)pictureBox1.ClientSize.Height / level.NSize);
 
             for (int m = 0; m < level.MSize; m++)
             {
@@ -120,7 +119,7 @@ namespace NumberPeeps
                         int p = int.Parse(t.Info);
                         float x = level.MSize * cellSize;
                         // This puts player 1's panel row at 1.5 cells and player 2's at 4.5 cells.
-                        float y = 3 * (int.Parse(t.Info) - 0.5f) * cellSize;
+                        float y = 3 * (p - 0.5f) * cellSize;
 
                         // player name
                         graphics.DrawString("Player " + t.Info, font, drawBrush, x, y);
@@ -282,14 +281,14 @@ namespace NumberPeeps
                     }
 
                     // check music level
-                    int g = 0; // count awake monsters
+                    int awakeMonsters = 0;
                     foreach (Thing t in level.ThingList)
                     {
-                        if (t.Type == "monster" & !t.Asleep) g++;
+                        if (t.Type == "monster" & !t.Asleep) awakeMonsters++;
                     }
                     // A level starts on track 1 unless two or more monsters are awake from the
                     // outset.
-                    if (g <= 1)
+                    if (awakeMonsters <= 1)
                         musicLevel = 1;
                     else
                         musicLevel = 2;
@@ -314,7 +313,7 @@ namespace NumberPeeps
             // ms.
             if (timerStep == steps)
                 timerStep = 0;
-            progress = (float)timerStep / (float)steps;
+            progress = (float)timerStep / steps;
             // progress is 0 here, so sprites are drawn exactly on their cells while their U and V
             // are replaced.
             if (timerStep == 0)
@@ -350,7 +349,7 @@ namespace NumberPeeps
                 }
 
                 // Count monsters to determine if music level changes
-                int k = 0;
+                int monsterCount = 0;
 
                 foreach (Thing t in level.ThingList)
                 {
@@ -439,7 +438,7 @@ namespace NumberPeeps
                     }
                     if (t.Type == "monster")
                     {
-                        k++;
+                        monsterCount++;
 
                         // wake monster if peep nearby
                         if (t.Asleep)
@@ -745,7 +744,7 @@ namespace NumberPeeps
 
                 }
                 // When no monsters remain the music drops back to level 1.
-                if (k == 0) // reset music level if no monsters left
+                if (monsterCount == 0) // reset music level if no monsters left
                     musicLevel = 1;
 
                 // carry player standing on other player's head
@@ -1030,15 +1029,15 @@ namespace NumberPeeps
             }
 
             // count total and exited peeps
-            int p1count = 0;
+            int peepCount = 0;
             int exitedCount = 0;
             foreach (Thing t in level.ThingList)
             {
-                if (t.Type == "peep") p1count++;
+                if (t.Type == "peep") peepCount++;
                 if (t.Type == "exited") exitedCount++;
             }
             // if all peeps are gone exited from this level
-            if (p1count == 0)
+            if (peepCount == 0)
             {
                 musicLevel = 0;
                 ControlMusic();
@@ -1333,7 +1332,7 @@ namespace NumberPeeps
 
             // Only three tracks and volumes exist, so the repeated increments elsewhere are capped
             // at 3.
-            if (musicLevel > 3) musicLevel = 3;
+            if (musicLevel > musicVolume.Length) musicLevel = musicVolume.Length;
 
             if (musicPlaying != musicLevel)
             {
