@@ -14,9 +14,5 @@ namespace NumberPeeps
             get { return copiedArea; }
             set { copiedArea = value; }
         }
-
-        static Copied()
-        {
-        }
     }
 }

@@ -70,10 +70,10 @@ namespace NumberPeeps
             {
                 // figure out how many columns
                 int numFiles = levelFiles.Count();
-                // The loop continues while exit is true, that is while the grid is still too tall.
-                bool exit = true;
+                // The loop continues while the grid is still too tall.
+                bool tooTall = true;
                 numColumns = 0;
-                while (exit)
+                while (tooTall)
                 {
                     numColumns++;
                     sizeColumn = pictureBox1.ClientSize.Width / numColumns;
@@ -83,7 +83,7 @@ namespace NumberPeeps
                     int totalRow = sizeRow * ((numFiles + 1) / numColumns + 1);
                     // Ends at the latest when sizeColumn drops to zero, since totalRow is then
                     // zero.
-                    exit = totalRow > pictureBox1.ClientSize.Height;
+                    tooTall = totalRow > pictureBox1.ClientSize.Height;
                 }
 
 
@@ -116,18 +116,18 @@ namespace NumberPeeps
                             // Loop through the files
                             for (int i = 0; i < levelFiles.Count(); i++)
                             {
-                                // Get extra level [1..99] (assume within range)
-                                int extraLevel;
+                                // Get level number [1..99] (assume within range)
+                                int levelNumber;
                                 // Two characters after the five-letter "level" prefix, e.g.
                                 // "level07.dat" gives 7; other names fall back to 1.
-                                bool success = Int32.TryParse(levelFiles[i].Substring(5,2), out extraLevel);
-                                if (!success | extraLevel<1 | extraLevel>99)
+                                bool success = Int32.TryParse(levelFiles[i].Substring(5,2), out levelNumber);
+                                if (!success | levelNumber<1 | levelNumber>99)
                                 {
-                                    extraLevel = 1;
+                                    levelNumber = 1;
                                 }
                     
                                 // read in level
-                                Level level = new Level("levels/" + levelFiles[i], extraLevel, true);
+                                Level level = new Level("levels/" + levelFiles[i], levelNumber, true);
 
                                 // Don't blink - this forces all the sprites up against the walls
                                 foreach(Thing thing in level.ThingList)
@@ -153,7 +153,7 @@ namespace NumberPeeps
                                                                 m * scaleFactor + leftSide, 
                                                                 n * scaleFactor + topSide, 
                                                                 scaleFactor, 
-                                                                extraLevel);
+                                                                levelNumber);
                                     }
                                 }
 
@@ -244,8 +244,8 @@ namespace NumberPeeps
                         bool readonlyval = fileinfo.IsReadOnly;
 
                         // Row and column, to open the menu at the cell's top-left corner.
-                        int ta = clickedCell / numColumns;
-                        int lft = clickedCell - ta * numColumns;
+                        int row = clickedCell / numColumns;
+                        int column = clickedCell - row * numColumns;
 
                         // Only writable levels get the menu; a right-click on a quest level just
                         // clears its read-only mark.
@@ -256,7 +256,7 @@ namespace NumberPeeps
                             toolStripMenuItemDelete.Visible = !readonlyval;
                             // Prefilled with the current file name for editing.
                             toolStripTextBoxRename.Text = levelFiles[clickedCell];
-                            contextMenuStrip1.Show(pictureBox1, new Point(lft * sizeColumn, ta * sizeRow));
+                            contextMenuStrip1.Show(pictureBox1, new Point(column * sizeColumn, row * sizeRow));
 
                         }
                         else

@@ -733,7 +733,7 @@ namespace NumberPeeps
 						// first met scanning row by row. After the grid, one legend line per pill
 						// is written as letter then Info, e.g. "a+1".
 						Dictionary<string, char> pillDict = new Dictionary<string, char>();
-						char pillType = (char)97; // 97 is 'a'
+						char pillType = 'a';
 						// Rows are written one line per n, with one character per column m.
 						char[] columnData = new char[editLevel.MSize];
 						for (int n = 0; n < editLevel.NSize; n++)
@@ -747,9 +747,9 @@ namespace NumberPeeps
 									if (thing.M == m && thing.N == n)
 									{
 										if (thing.Type == "peep")
-											columnData[m] = thing.Info.ToCharArray()[0];
+											columnData[m] = thing.Info[0];
 										if (thing.Type == "monster")
-											columnData[m] = thing.Info.ToCharArray()[0];
+											columnData[m] = thing.Info[0];
 										if (thing.Type == "door")
 											columnData[m] = '>';
 										if (thing.Type == "block")
