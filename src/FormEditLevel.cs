@@ -93,7 +93,7 @@ namespace NumberPeeps
 			// column. Example: MSize 20 gives 25 columns; a 1000 × 600 box with NSize 15 gives
 			// min(40, 40) = 40 pixels per square.
 			int menuHSize = editLevel.MSize + thingMenuHSize + 2;
-			squareSize = Math.Min((float)pictureBox1.ClientSize.Width / (float)menuHSize, (float)pictureBox1.ClientSize.Height / (float)editLevel.NSize);
+			squareSize = Math.Min((float)pictureBox1.ClientSize.Width / menuHSize, (float)pictureBox1.ClientSize.Height / editLevel.NSize);
 
 			for (int m = 0; m < editLevel.MSize; m++)
 				for (int n = 0; n < editLevel.NSize; n++)
